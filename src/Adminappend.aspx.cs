@@ -22,7 +22,7 @@ public partial class admin_Adminappend : System.Web.UI.Page
            }
            if (Session["Useradmin"].ToString()!="admin")
            {
-               Response.Redirect("Manager.aspx");
+               Response.Redirect("manager.aspx");
            }
        }
         }
@@ -55,7 +55,7 @@ public partial class admin_Adminappend : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Manager.aspx");
+        Response.Redirect("manager.aspx");
         
     }
 }

@@ -43,7 +43,7 @@ public partial class admin_Countlog : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Manager.aspx");
+        Response.Redirect("manager.aspx");
     }
     protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
     {

@@ -20,7 +20,7 @@ public partial class admin_Product : System.Web.UI.Page
             }
             if (Session["Useradmin"].ToString()!="admin")
             {
-                Response.Redirect("Manager.aspx");
+                Response.Redirect("manager.aspx");
                 return;
             }
             AdoSql sql = new AdoSql();
@@ -47,6 +47,6 @@ public partial class admin_Product : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Manager.aspx");
+        Response.Redirect("manager.aspx");
     }
 }

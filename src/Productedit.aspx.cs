@@ -18,7 +18,7 @@ public partial class admin_Productedit : System.Web.UI.Page
         }
         if (Session["Useradmin"].ToString() != "admin")
         {
-            Response.Redirect("Manager.aspx");
+            Response.Redirect("manager.aspx");
             return;
         }
         if (!IsPostBack )

@@ -113,7 +113,7 @@ public partial class admin_Serviceappend : System.Web.UI.Page
         sqlg.ExecuteSqlWrite("update user_inform set user_count='" + count + "' where user_pppoed='" + TextBox1.Text.Replace("'", "''") + "'");
         MySocket  g = new MySocket();
         g.Socksendudp("·40979‖www.dorvoza.net‖·");
-        Response.Write("<script>alert('更新用户服务订单成功!  ');window.location.href='Serviceorder.aspx'</script>");
+        Response.Write("<script>alert('更新用户服务订单成功!  ');window.location.href='serviceorder.aspx'</script>");
 
 
 
@@ -147,7 +147,7 @@ public partial class admin_Serviceappend : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Manager.aspx");
+        Response.Redirect("manager.aspx");
     }
     protected void Button3_Click(object sender, EventArgs e)
     {

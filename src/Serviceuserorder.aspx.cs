@@ -27,7 +27,7 @@ public partial class admin_Serviceuserorder : System.Web.UI.Page
 }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Serviceorder.aspx");
+        Response.Redirect("serviceorder.aspx");
     }
     protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
     {
@@ -39,7 +39,7 @@ public partial class admin_Serviceuserorder : System.Web.UI.Page
             
             AdoSql tel = new AdoSql();
             tel.ExecuteSqlWrite("delete from user_pppoe where id=" + eid + "");
-            Response.Write("<script>alert('删除用户服务订单成功！  ');window.location.href='Serviceorder.aspx'</script>");
+            Response.Write("<script>alert('删除用户服务订单成功！  ');window.location.href='serviceorder.aspx'</script>");
 
         }
     }

@@ -126,7 +126,7 @@ public partial class admin_Userappend : System.Web.UI.Page
                  new SqlParameter("@user_manger", Session["Useradmin"].ToString()),
                  new SqlParameter("@user_memo", TextBox8.Text));
              
-             Response.Write("<script>alert('添加新用户成功!  ');window.location.href='Manager.aspx'</script>");
+             Response.Write("<script>alert('添加新用户成功!  ');window.location.href='manager.aspx'</script>");
 
 
          }
@@ -138,7 +138,7 @@ public partial class admin_Userappend : System.Web.UI.Page
 
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Manager.aspx");
+        Response.Redirect("manager.aspx");
     }
 
 }

@@ -78,7 +78,7 @@ public partial class admin_Usercount : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Manager.aspx");
+        Response.Redirect("manager.aspx");
     }
     public bool IsNumberic(string tmp)
     {

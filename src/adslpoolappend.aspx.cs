@@ -24,7 +24,7 @@ public partial class admin_adslpoolappend : System.Web.UI.Page
         {
             if (Session["Useradmin"].ToString() != "admin")
             {
-                Response.Redirect("Manager.aspx");
+                Response.Redirect("manager.aspx");
             }
         }
     }

@@ -18,7 +18,7 @@ public partial class admin_datecontrol : System.Web.UI.Page
         }
         if (Session["Useradmin"].ToString()!="admin")
         {
-            Response.Redirect("Manager.aspx");
+            Response.Redirect("manager.aspx");
             return;
         }
         if (!IsPostBack)
@@ -31,6 +31,6 @@ public partial class admin_datecontrol : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Manager.aspx");
+        Response.Redirect("manager.aspx");
     }
 }

@@ -19,7 +19,7 @@ public partial class admin_nasmanager : System.Web.UI.Page
         }
         if (Session["Useradmin"].ToString() != "admin")
         {
-            Response.Redirect("Manager.aspx");
+            Response.Redirect("manager.aspx");
             return;
         }
         if (!Page.IsPostBack)

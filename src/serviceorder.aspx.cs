@@ -35,14 +35,14 @@ public partial class admin_serviceorder : System.Web.UI.Page
 
             AdoSql tel = new AdoSql();
             tel.ExecuteSqlWrite("delete from user_pppoe where id=" + eid + "");
-            Response.Write("<script>alert('删除用户服务订单成功！  ');window.location.href='Serviceorder.aspx'</script>");
+            Response.Write("<script>alert('删除用户服务订单成功！  ');window.location.href='serviceorder.aspx'</script>");
         }
         
 
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Manager.aspx");
+        Response.Redirect("manager.aspx");
     }
     protected void Button2_Click(object sender, EventArgs e)
     {

@@ -25,14 +25,14 @@ public partial class userreport : System.Web.UI.Page
             }
             else
             {
-                Response.Redirect("default.aspx");
+                Response.Redirect("Default.aspx");
             }
             
         }
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Main.aspx");
+        Response.Redirect("main.aspx");
     }
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {

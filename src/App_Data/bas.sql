@@ -1,0 +1,13 @@
+create table admin (id int identity(1,1) primary key, user_name nvarchar(20) not null, user_password nvarchar(20) not null, user_level nvarchar(20));
+create table user_inform (id int identity(1,1) primary key, user_name nvarchar(20), user_address nvarchar(200), user_department nvarchar(200), user_telephone nvarchar(200), user_age nvarchar(20), user_date datetime, user_sex nvarchar(2), user_pppoed nvarchar(20) not null, user_password nvarchar(20), user_count decimal(18,2), user_manger nvarchar(20), user_memo nvarchar(500));
+create table user_pppoe (id int identity(1,1) primary key, user_name nvarchar(20) not null, user_password nvarchar(20), user_begindate datetime, user_enddate datetime, Rate nvarchar(45), user_Stat nvarchar(10), count decimal(18,2), Mac nvarchar(1), UserMac nvarchar(50), userother nvarchar(50), order_manager nvarchar(20), order_time datetime);
+create table user_order (id int identity(1,1) primary key, user_name nvarchar(20), begin_date datetime, day int, count decimal(18,2), Rate nvarchar(45));
+create table user_countlog (id int identity(1,1) primary key, username nvarchar(20), indate datetime, manager nvarchar(20), count decimal(18,2));
+create table count_card (id int identity(1,1) primary key, card_number nvarchar(50) not null, card_pass nvarchar(50), card_count decimal(18,2), card_enddate datetime, card_stat nvarchar(10), card_user nvarchar(20), card_usedate datetime);
+create table product (id int identity(1,1) primary key, product_name nvarchar(45), product_rate nvarchar(45), product_count nvarchar(20), product_content nvarchar(4000), product_images nvarchar(200), product_time nvarchar(20));
+create table Rate (id int identity(1,1) primary key, daikuan nvarchar(45), pool nvarchar(45), ratedown nvarchar(45));
+create table nas (id int identity(1,1) primary key, ipaddress nvarchar(50), address nvarchar(200));
+create table log (log_id int identity(1,1) primary key, log_user nvarchar(20), log_endtime nvarchar(50), session_time nvarchar(50));
+create table datecontrol (id int identity(1,1) primary key, x1 nvarchar(50), x2 nvarchar(50), x3 nvarchar(50), x4 nvarchar(50), x5 nvarchar(50), x6 nvarchar(50), x7 nvarchar(50));
+insert into admin (user_name, user_password, user_level) values (N'admin', N'admin', N'超级管理员');
+insert into datecontrol (x1, x2, x3, x4, x5, x6, x7) values (N'0-24', N'0-24', N'0-24', N'0-24', N'0-24', N'0-24', N'0-24');
