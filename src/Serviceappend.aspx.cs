@@ -86,14 +86,14 @@ public partial class admin_Serviceappend : System.Web.UI.Page
         DataTable dtservice = sqla.readservice(TextBox1.Text);
         if (dtservice.Rows.Count>=1)
         {
-            ctime = dtservice.Rows[0]["user_enddate"].ToString();
+            ctime = dtservice.Rows[dtservice.Rows.Count - 1]["user_enddate"].ToString();
             if (Convert.ToDateTime(ctime)<=System.DateTime.Now)
             {
                 TextBox5.Text = System.DateTime.Now.ToString();
             }
             else
             {
-                TextBox5.Text = dtservice.Rows[0]["user_enddate"].ToString();
+                TextBox5.Text = ctime;
             }
         }
         if (!Isdatetime(TextBox5.Text))
