@@ -50,8 +50,8 @@ public class Browser
     public string Post(string button, params string[] pairs)
     {
         var form = Fields();
-        for (int i = 0; i < pairs.Length; i += 2) form[pairs[i]] = pairs[i + 1];
-        if (button != null) form[button] = "x";
+        for (int i = 0; i < pairs.Length; i += 2) form[Name(pairs[i])] = pairs[i + 1];
+        if (button != null) form[Name(button)] = "x";
         string action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
         return Load(http.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result);
     }
@@ -73,7 +73,14 @@ public class Browser
 
     public bool Alerted(string text)
     {
-        return Html.Contains("alert('" + text);
+        return Regex.IsMatch(Html, "alert\\('\\s*" + Regex.Escape(text));
+    }
+
+    // a control's posted name: its ID, or inside a grid the name that ends with $ID
+    string Name(string id)
+    {
+        Match m = Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"");
+        return m.Success && !Html.Contains("name=\"" + id + "\"") ? m.Groups[1].Value : id;
     }
 
     Dictionary<string, string> Fields()
