@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public static class Orders
@@ -154,9 +155,22 @@ public class ServiceTests
         var end = (DateTime)OrdersOf(account)[0]["user_enddate"];
         b.Get("Servicedaoqi.aspx");
         b.Post("Button3", "txtDate1", end.AddDays(1).ToString("yyyy-MM-dd"));
-        Assert.Contains(">" + account + "<", b.Html);
+        Assert.True(Listed(b, account));
         b.Post("Button3", "txtDate1", end.AddDays(-1).ToString("yyyy-MM-dd"));
-        Assert.DoesNotContain(">" + account + "<", b.Html);
+        Assert.False(Listed(b, account));
+    }
+
+    // looks for the account on each page of the report, going to the next through the pager
+    static bool Listed(Browser b, string account)
+    {
+        for (int page = 2; ; page++)
+        {
+            string seen = b.Html;
+            if (seen.Contains(">" + account + "<")) return true;
+            if (!seen.Contains("txtGoPage")) return false;
+            b.Post("Turn", "txtGoPage", page.ToString());
+            if (Regex.Replace(b.Html, "value=\"[^\"]*\"", "") == Regex.Replace(seen, "value=\"[^\"]*\"", "")) return false;
+        }
     }
 
     [Fact]
