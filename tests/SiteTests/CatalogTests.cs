@@ -12,6 +12,8 @@ public class CatalogTests
         b.Get("adslpoolappend.aspx");
         b.Post("Button1", "TextBox1", rate, "TextBox2", "", "TextBox3", "1M");
         Assert.True(b.Alerted("文本录入限制是1位到45位"));
+        b.Post("Button1", "TextBox1", rate, "TextBox2", "10.0.0.0/24", "TextBox3", new string('M', 46));
+        Assert.True(b.Alerted("添加失败,请更正错误后再进行添加"));
         b.Post("Button1", "TextBox1", rate, "TextBox2", "10.0.0.0/24", "TextBox3", "1M");
         Assert.True(b.Alerted("带宽和地址池对应添加成功"));
         object id = Db.Value("select id from rate where daikuan=@p0", rate);
