@@ -86,15 +86,15 @@ static class Program
     static void Send(Stream net, byte[] data)
     {
         const int Size = 4096;
-        for (int off = 0, id = 1; off < data.Length || off == 0; id++)
+        int off = 0, id = 1;
+        do
         {
             int len = Math.Min(Size - 8, data.Length - off);
-            bool last = off + len >= data.Length;
-            net.Write(new byte[] { 0x04, (byte)(last ? 1 : 0), (byte)((len + 8) >> 8), (byte)(len + 8), 0, 0, (byte)id, 0 }, 0, 8);
+            bool last = off + len == data.Length;
+            net.Write(new byte[] { 0x04, (byte)(last ? 1 : 0), (byte)((len + 8) >> 8), (byte)(len + 8), 0, 0, (byte)id++, 0 }, 0, 8);
             net.Write(data, off, len);
             off += len;
-            if (last) break;
-        }
+        } while (off < data.Length);
     }
 
     static int Headers(byte[] msg)
