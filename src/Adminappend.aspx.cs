@@ -14,17 +14,16 @@ public partial class admin_Adminappend : System.Web.UI.Page
     
         protected void Page_Load(object sender, EventArgs e)
         {
-       if (!this.IsPostBack)
-       {
            if (Session["Useradmin"]==null)
            {
              Response.Redirect("login.aspx");
+             return;
            }
            if (Session["Useradmin"].ToString()!="admin")
            {
                Response.Redirect("manager.aspx");
+               return;
            }
-       }
         }
     protected void Button1_Click(object sender, EventArgs e)
     {

@@ -13,16 +13,18 @@ public partial class admin_Adminmanger : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Useradmin"] == null)
+        {
+            Response.Redirect("login.aspx");
+            return;
+        }
+        if (Session["Useradmin"].ToString()!="admin")
+        {
+            Response.Redirect("manager.aspx");
+            return;
+        }
         if (!this.IsPostBack)
         {
-            if (Session["Useradmin"] == null)
-            {
-                Response.Redirect("login.aspx");
-            }
-            if (Session["Useradmin"].ToString()!="admin")
-            {
-                Response.Redirect("manager.aspx");
-            }
             AdoSql sql = new AdoSql();
             DataTable dt = sql.readadminall();
             GridView1.DataSource = dt;
@@ -42,6 +44,11 @@ public partial class admin_Adminmanger : System.Web.UI.Page
             int tid = Convert.ToInt32(e.CommandArgument);
             AdoSql sqlc=new AdoSql ();
             DataTable dtc = sqlc.readadminid(tid);
+            if (dtc.Rows.Count == 0)
+            {
+                Response.Redirect("Adminmanger.aspx");
+                return;
+            }
             if (dtc.Rows[0]["user_name"].ToString()=="admin")
             {
                 Response.Write("<script>alert('超管用户admin是不能删除的！  ');window.location.href='Adminmanger.aspx'</script>");

@@ -4,7 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Web;
 
-//验证码图片,同时写入cookies CheckCode
+//验证码图片,同时写入cookies CheckCode,核对用的验证码存在Session["CheckCode"]
 public partial class CheckCode : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
@@ -16,6 +16,7 @@ public partial class CheckCode : System.Web.UI.Page
             checkCode += random.Next(10).ToString();
         }
         Response.Cookies.Add(new HttpCookie("CheckCode", checkCode));
+        Session["CheckCode"] = checkCode;
         Bitmap image = new Bitmap(60, 22);
         Graphics g = Graphics.FromImage(image);
         g.Clear(Color.White);

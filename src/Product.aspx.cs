@@ -12,17 +12,18 @@ public partial class admin_Product : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Useradmin"] == null)
+        {
+            Response.Redirect("login.aspx");
+            return;
+        }
+        if (Session["Useradmin"].ToString()!="admin")
+        {
+            Response.Redirect("manager.aspx");
+            return;
+        }
         if (!this.IsPostBack)
         {
-            if (Session["Useradmin"] == null)
-            {
-                Response.Redirect("login.aspx");
-            }
-            if (Session["Useradmin"].ToString()!="admin")
-            {
-                Response.Redirect("manager.aspx");
-                return;
-            }
             AdoSql sql = new AdoSql();
             DataTable dt = sql.readproduct();
             GridView1.DataSource = dt;

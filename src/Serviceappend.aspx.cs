@@ -14,13 +14,13 @@ public partial class admin_Serviceappend : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Useradmin"] == null)
+        {
+            Response.Redirect("login.aspx");
+            return;
+        }
         if (!this.IsPostBack)
         {
-            if (Session["Useradmin"] == null)
-            {
-                Response.Redirect("login.aspx");
-                return;
-            }
             AdoSql sql = new AdoSql();
             DataTable dt = sql.readrate();
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -55,7 +55,7 @@ public partial class admin_Serviceappend : System.Web.UI.Page
             Response.Write("<script>alert('帐号名录入错误,是2-20位的帐户名!  ')</script>");
             return;
         }
-        if (!IsNumberic(TextBox4.Text))
+        if (!IsNumberic(TextBox4.Text) || Convert.ToDouble(TextBox4.Text) < 0)
         {
             Response.Write("<script>alert('对不起，请输入正确充值金额!  ')</script>");
             TextBox4.Focus();
@@ -65,12 +65,12 @@ public partial class admin_Serviceappend : System.Web.UI.Page
         AdoSql sqld = new AdoSql();
         DataTable dtd = sqld.readuser(TextBox1.Text);
         string password;
-        float count;
+        double count;
         if (dtd.Rows.Count == 1)
         {
             password = dtd.Rows[0]["user_password"].ToString();
-            count = Convert.ToSingle(dtd.Rows[0]["user_count"].ToString());
-            if (count<Convert.ToSingle(TextBox4.Text))
+            count = Convert.ToDouble(dtd.Rows[0]["user_count"].ToString());
+            if (count<Convert.ToDouble(TextBox4.Text))
             {               
                 Response.Write("<script>alert('对不起，该帐户现存金额不足,需要充值！')</script>");
                 return;
@@ -104,11 +104,17 @@ public partial class admin_Serviceappend : System.Web.UI.Page
         }
          DateTime aa =Convert.ToDateTime(TextBox5.Text);
          DateTime cc = System.DateTime.Now;
-         int dd = Convert.ToInt16(TextBox2.Text);
+         short dd;
+         if (!short.TryParse(TextBox2.Text, out dd))
+         {
+             Response.Write("<script>alert('对不起，请输入正确的天数!  ')</script>");
+             TextBox2.Focus();
+             return;
+         }
          cc = aa.AddDays(dd);
         AdoSql sql = new AdoSql ();
         sql.ExecuteSqlWrite("insert user_pppoe (user_name,user_password,user_begindate,user_enddate,Rate,user_Stat,count,Mac,order_manager,order_time) values('" + TextBox1.Text.Replace("'", "''") + "','" + password.Replace("'", "''") + "','" + Convert.ToDateTime(TextBox5.Text) + "','" + cc + "','" + DropDownList1.Text.Replace("'", "''") + "','离线','" + TextBox4.Text + "','" + DropDownList2.SelectedValue.ToString().Replace("'", "''") + "','" + Session["Useradmin"].ToString() + "','" + System.DateTime.Now + "')");
-        count -= Convert.ToSingle(TextBox4.Text);
+        count -= Convert.ToDouble(TextBox4.Text);
         AdoSql sqlg = new AdoSql();
         sqlg.ExecuteSqlWrite("update user_inform set user_count='" + count + "' where user_pppoed='" + TextBox1.Text.Replace("'", "''") + "'");
         MySocket  g = new MySocket();

@@ -39,7 +39,13 @@ public partial class admin_Servicedaoqi : System.Web.UI.Page
 
 
 
-        GridView1.PageIndex = int.Parse(txtGoPage.Text) - 1;
+        int page;
+        if (!int.TryParse(txtGoPage.Text, out page) || page < 1)
+        {
+            Response.Write("<script>alert('请输入正确的页码!  ')</script>");
+            return;
+        }
+        GridView1.PageIndex = page - 1;
         brivalin.sql.AdoSql ss = new brivalin.sql.AdoSql();
         System.Data.DataTable dt = ss.readservicedaoqi(txtDate1.SelectedDate);
         GridView1.DataSource = dt;

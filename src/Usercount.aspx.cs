@@ -13,12 +13,10 @@ public partial class admin_Usercount : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!this.IsPostBack)
+        if (Session["Useradmin"] == null)
         {
-            if (Session["Useradmin"] == null)
-            {
-                Response.Redirect("login.aspx");
-            }
+            Response.Redirect("login.aspx");
+            return;
         }
     }
     protected void Button1_Click(object sender, EventArgs e)
@@ -44,7 +42,7 @@ public partial class admin_Usercount : System.Web.UI.Page
         }
         AdoSql sql = new AdoSql();
         DataTable dt = sql.readuser(TextBox6.Text.ToLower());
-        float count;
+        double count;
         if (dt.Rows.Count == 1)
         {
             string upppoe = dt.Rows[0]["user_pppoed"].ToString();
@@ -54,7 +52,7 @@ public partial class admin_Usercount : System.Web.UI.Page
             }
             else
             {
-                count = Convert.ToSingle(dt.Rows[0]["user_count"].ToString());
+                count = Convert.ToDouble(dt.Rows[0]["user_count"].ToString());
             }
         }
         else
@@ -63,7 +61,7 @@ public partial class admin_Usercount : System.Web.UI.Page
             TextBox6.Focus();
             return;
         }
-        count += Convert.ToSingle(TextBox8.Text);
+        count += Convert.ToDouble(TextBox8.Text);
 
         AdoSql docksql = new AdoSql();
 

@@ -37,16 +37,16 @@ public partial class admin_Useridcount : System.Web.UI.Page
         AdoSql zhongtel = new AdoSql();
         DataTable zhongdt = zhongtel.readuserid(int.Parse(Request.QueryString["id"].ToString()));
         string userpppoe = zhongdt.Rows[0]["user_pppoed"].ToString();
-        float  usercount ;
+        double  usercount ;
         if (zhongdt.Rows[0]["user_count"].ToString()=="")
         {
             usercount=0;
         }
         else
         {
-            usercount =Convert.ToSingle(zhongdt.Rows[0]["user_count"].ToString());
+            usercount =Convert.ToDouble(zhongdt.Rows[0]["user_count"].ToString());
         }
-        usercount=usercount+Convert.ToSingle(TextBox8.Text);
+        usercount=usercount+Convert.ToDouble(TextBox8.Text);
         //更新账目
         AdoSql tel = new AdoSql();
         tel.ExecuteSqlWrite("update user_inform set user_count='" + usercount.ToString() + "' where id='" + int.Parse(Request.QueryString["id"].ToString()) + "'");

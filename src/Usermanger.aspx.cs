@@ -75,7 +75,13 @@ public partial class admin_Usermanger : System.Web.UI.Page
     {
         TextBox txtGoPage = (TextBox)GridView1.BottomPagerRow.FindControl("txtGoPage");
 
-        GridView1.PageIndex = int.Parse(txtGoPage.Text) - 1;
+        int page;
+        if (!int.TryParse(txtGoPage.Text, out page) || page < 1)
+        {
+            Response.Write("<script>alert('请输入正确的页码!  ')</script>");
+            return;
+        }
+        GridView1.PageIndex = page - 1;
         brivalin.sql.AdoSql ss = new brivalin.sql.AdoSql();
         System.Data.DataTable dt = ss.readalluser();
 

@@ -13,12 +13,13 @@ public partial class admin_Userorder : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Useradmin"] == null)
+        {
+            Response.Redirect("login.aspx");
+            return;
+        }
         if (!this.IsPostBack)
         {
-            if (Session["Useradmin"] == null)
-            {
-                Response.Redirect("login.aspx");
-            }
             AdoSql sql = new AdoSql();
             DataTable dt = sql.readuserorder();
             GridView1.DataSource = dt;

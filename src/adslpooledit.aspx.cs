@@ -13,13 +13,18 @@ public partial class admin_adslpooledit : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Useradmin"] == null)
+        {
+            Response.Redirect("login.aspx");
+            return;
+        }
+        if (Session["Useradmin"].ToString() != "admin")
+        {
+            Response.Redirect("manager.aspx");
+            return;
+        }
         if (!this.IsPostBack)
         {
-            if (Session["Useradmin"] == null)
-            {
-                Response.Redirect("login.aspx");
-            }
-
             AdoSql sql = new AdoSql();
             DataTable dt = sql.readrateid(int.Parse(Request.QueryString["id"].ToString()));
             if (dt.Rows.Count == 1)

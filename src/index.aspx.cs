@@ -19,12 +19,10 @@ public partial class countcard : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         
-       if (!IsPostBack)
+        if (Session["UserSession"] == null)
         {
-            if (Session["UserSession"] == null)
-            {
-                Response.Redirect("Default.aspx");
-            }
+            Response.Redirect("Default.aspx");
+            return;
         }
 
     }
@@ -45,8 +43,7 @@ public partial class countcard : System.Web.UI.Page
           return;
       }
         //检查验证码
-      HttpCookie myCookie = Request.Cookies["CheckCode"];
-        if (myCookie == null || myCookie.Value == null || myCookie.Value.ToLower() != TextBox3.Text.ToLower())
+        if (Session["CheckCode"] == null || Session["CheckCode"].ToString().ToLower() != TextBox3.Text.ToLower())
         {
             Response.Write("<script>alert('对不起，验证码不正确，请重新输入！')</script>");
             return;
@@ -67,12 +64,12 @@ public partial class countcard : System.Web.UI.Page
             return;
 
         }
-        float cnum=Convert.ToSingle(_cardtable.Rows[0]["card_count"].ToString());
+        double cnum=Convert.ToDouble(_cardtable.Rows[0]["card_count"].ToString());
 
         AdoSql _xnzyuser = new AdoSql();
         DataTable _usertable = _xnzyuser.readuser(Session["UserSession"].ToString());
 
-        cnum=cnum+Convert.ToSingle(_usertable.Rows[0]["user_count"].ToString());
+        cnum=cnum+Convert.ToDouble(_usertable.Rows[0]["user_count"].ToString());
         //充值卡变废卡
         
         AdoSql _xnzycard1 = new AdoSql();

@@ -31,7 +31,7 @@ public partial class admin_login : System.Web.UI.Page
 
         }
         //设置cookies 做验证码判断    
-        if (Request.Cookies["CheckCode"] != null && Request.Cookies["CheckCode"].Value.ToLower() == TextBox1.Text.ToLower())
+        if (Session["CheckCode"] != null && Session["CheckCode"].ToString().ToLower() == TextBox1.Text.ToLower())
         {
             try
             {

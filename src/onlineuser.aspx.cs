@@ -14,13 +14,13 @@ public partial class admin_onlineuser : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Useradmin"] == null)
+        {
+            Response.Redirect("login.aspx");
+            return;
+        }
         if (!this.IsPostBack)
         {
-            if (Session["Useradmin"] == null)
-            {
-                Response.Redirect("login.aspx");
-                return;
-            }
             AdoSql sqld = new AdoSql();
             DataTable dt = sqld.readonline();
             GridView1.DataSource = dt;

@@ -58,7 +58,13 @@ public partial class admin_serviceorder : System.Web.UI.Page
     }
     protected void Turn_Click(object sender, EventArgs e)
     {
-        GridView1.PageIndex = int.Parse(((TextBox)GridView1.BottomPagerRow.FindControl("txtGoPage")).Text) - 1;
+        int page;
+        if (!int.TryParse(((TextBox)GridView1.BottomPagerRow.FindControl("txtGoPage")).Text, out page) || page < 1)
+        {
+            Response.Write("<script>alert('请输入正确的页码!  ')</script>");
+            return;
+        }
+        GridView1.PageIndex = page - 1;
         AdoSql tel = new AdoSql();
         DataTable dt = tel.readallservice();
         GridView1.DataSource = dt;

@@ -14,7 +14,7 @@ public partial class userreport : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!IsPostBack || Session["UserSession"] == null)
         {
             if (Session["UserSession"] != null)
             {

@@ -32,6 +32,16 @@ public class LoginTests
     }
 
     [Fact]
+    public void A_captcha_cookie_that_the_browser_set_itself_does_not_log_in()
+    {
+        var b = new Browser();
+        b.Get("login.aspx");
+        b.SetCookie("CheckCode", "1234");
+        b.Post("LoginCmd", "UserNameStr", "admin", "PassWordStr", "admin", "TextBox1", "1234");
+        Assert.Equal("login.aspx", b.Page);
+    }
+
+    [Fact]
     public void An_unauthenticated_visit_of_the_menu_goes_to_login()
     {
         var b = new Browser();

@@ -50,6 +50,51 @@ public class OperatorTests
     }
 
     [Fact]
+    public void A_form_posted_back_without_a_session_or_by_an_ordinary_operator_to_an_admin_page_changes_nothing()
+    {
+        var admin = Browser.Operator();
+        string name = Db.Unique("op"), account = admin.AddSubscriber(Db.Unique("z"), "100");
+        string[] product = Orders.Product(admin, 10, 10);
+        Orders.Add(admin, account, product);
+        Db.Value("update user_pppoe set user_Stat='在线' where user_name=@p0", account);
+        Db.Value("insert into user_order (user_name) values (@p0)", account);
+        object pool = Db.Value("select id from Rate where daikuan=@p0", product[0]);
+        admin.Get("Adminappend.aspx");
+        admin.Post("Button1", "TextBox1", name, "TextBox2", "pw");
+
+        // the page as admin has it open, posted back by another browser
+        void Repost(Browser by, string page, Action<Browser> post, string lands)
+        {
+            admin.Get(page);
+            by.Html = admin.Html;
+            by.Url = admin.Url;
+            post(by);
+            Assert.Equal(lands, by.Page);
+        }
+        var stranger = new Browser();
+        foreach (var (by, lands) in new[] { (stranger, "login.aspx"), (Browser.Operator(name, "pw"), "manager.aspx") })
+        {
+            Repost(by, "Adminappend.aspx", b => b.Post("Button1", "TextBox1", name + "x", "TextBox2", "pw"), lands);
+            Repost(by, "Adminmanger.aspx", b => b.Click(name, "删除"), lands);
+            Repost(by, "Product.aspx", b => b.Click(product[1], "删除"), lands);
+            Repost(by, "adslpooledit.aspx?id=" + pool, b => b.Post("Button1", "TextBox1", product[0] + "x"), lands);
+        }
+        Repost(stranger, "Usercount.aspx", b => b.Post("Button1", "TextBox6", account, "TextBox8", "5"), "login.aspx");
+        Repost(stranger, "Serviceappend.aspx", b => b.Post("Button1", "TextBox1", account), "login.aspx");
+        Repost(stranger, "Userorder.aspx", b => b.Click(account, "删除"), "login.aspx");
+        Repost(stranger, "onlineuser.aspx", b => b.Click(account, "强制离线"), "login.aspx");
+        Assert.Null(Db.Value("select id from admin where user_name=@p0", name + "x"));
+        Assert.NotNull(Db.Value("select id from admin where user_name=@p0", name));
+        Assert.NotNull(Db.Value("select id from product where product_name=@p0", product[1]));
+        Assert.Equal(product[0], Db.Value("select daikuan from Rate where id=@p0", pool));
+        Assert.Equal(90m, Db.Value("select user_count from user_inform where user_pppoed=@p0", account));
+        Assert.Equal(1L, Db.Value("select count(*) from user_pppoe where user_name=@p0", account));
+        Assert.NotNull(Db.Value("select id from user_order where user_name=@p0", account));
+        Assert.False(Bas.Received("·40967‖" + account + "‖·"));
+        Db.Value("update user_pppoe set user_Stat='离线' where user_name=@p0", account);
+    }
+
+    [Fact]
     public void A_subscriber_is_added_once_with_a_numeric_telephone()
     {
         var b = Browser.Operator();
@@ -89,6 +134,8 @@ public class OperatorTests
         b.Post("Turn", "txtGoPage", "2");
         Assert.DoesNotContain(">" + account + "<", b.Html);
         Assert.Contains("<tr>", b.Html);
+        b.Post("Turn", "txtGoPage", "x");
+        Assert.True(b.Alerted("请输入正确的页码"));
     }
 
     [Fact]

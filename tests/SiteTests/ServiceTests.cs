@@ -61,6 +61,8 @@ public class ServiceTests
 
         Orders.Add(b, account, product);
         Assert.True(b.Alerted("对不起，该帐户现存金额不足"));
+        b.Post("Button1", "TextBox1", account, "TextBox2", "1.5", "TextBox4", "0");
+        Assert.True(b.Alerted("对不起，请输入正确的天数"));
         Orders.Add(b, account + "x", product);
         Assert.True(b.Alerted("对不起，不存在该帐户"));
         Assert.Equal(3, OrdersOf(account).Count);

@@ -27,6 +27,12 @@ public class Browser
 
     public string Page => Url.AbsolutePath.TrimStart('/');
 
+    // a cookie that the browser sets itself, as a script or its user can
+    public void SetCookie(string name, string value)
+    {
+        cookies.Add(Site, new Cookie(name, value));
+    }
+
     public string Get(string page)
     {
         return Load(http.GetAsync(new Uri(Site, page)).Result);

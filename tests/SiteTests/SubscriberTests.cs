@@ -57,6 +57,28 @@ public class SubscriberTests
     }
 
     [Fact]
+    public void Recharging_and_paging_the_log_need_a_session_and_the_captcha_that_the_site_drew()
+    {
+        string account = Browser.Operator().AddSubscriber(Db.Unique("u"), "10"), card = Db.Unique("c");
+        Db.Value("insert into count_card (card_number, card_pass, card_count, card_enddate, card_stat) values (@p0, '123', 50, @p1, '新卡')", card, DateTime.Now.AddDays(30));
+        Db.Value("insert into log (log_user, log_endtime, session_time) select @p0, seq, '60' from seq_1_to_21", account);
+        var s = Subscriber(account, "pw" + account);
+        s.Get("index.aspx");
+        s.SetCookie("CheckCode", "1234");
+        s.Post("Button1", "TextBox1", card, "TextBox2", "123", "TextBox3", "1234");
+        Assert.True(s.Alerted("对不起，验证码不正确"));
+
+        var expired = new Browser { Html = s.Html, Url = s.Url };
+        expired.Post("Button1", "TextBox1", card, "TextBox2", "123", "TextBox3", expired.Captcha());
+        Assert.Equal("Default.aspx", expired.Page);
+        Assert.Equal(10m, Db.Value("select user_count from user_inform where user_pppoed=@p0", account));
+        s.Get("userreport.aspx");
+        expired = new Browser { Html = s.Html, Url = s.Url };
+        expired.PostBack("GridView1", "Page$2");
+        Assert.Equal("Default.aspx", expired.Page);
+    }
+
+    [Fact]
     public void A_subscriber_changes_its_service_password_typed_twice_alike()
     {
         var b = Browser.Operator();

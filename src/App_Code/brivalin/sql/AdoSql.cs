@@ -30,8 +30,14 @@ namespace brivalin.sql
                 mycmd.CommandText = SqlString;
                 mycmd.CommandType = CommandType.Text;
                 mycmd.Connection.Open();
-                int Result=mycmd.ExecuteNonQuery();
-                mycmd.Connection.Close();
+                try
+                {
+                    int Result=mycmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    mycmd.Connection.Close();
+                }
                 return true;
 
         }
@@ -64,8 +70,14 @@ namespace brivalin.sql
                 mycmd.Parameters.AddRange(parameters);
             }
             mycmd.Connection.Open();
-            mycmd.ExecuteNonQuery();
-            mycmd.Connection.Close();
+            try
+            {
+                mycmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                mycmd.Connection.Close();
+            }
             return true;
         }
 
@@ -98,14 +110,20 @@ namespace brivalin.sql
             cmd.Parameters.Add(MakeParam("@username", UserNameStr));
             cmd.Parameters.Add(MakeParam("@password", PassWordStr));
             conn.Open();
-            SqlDataReader _sqlreader = cmd.ExecuteReader();
             bool rowhas=false;
-            while (_sqlreader.Read())
+            try
             {
-                rowhas = true;
+                SqlDataReader _sqlreader = cmd.ExecuteReader();
+                while (_sqlreader.Read())
+                {
+                    rowhas = true;
+                }
+                _sqlreader.Close();
             }
-            _sqlreader.Close();
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
            if (rowhas==true)
             {
                 return true;

@@ -21,6 +21,10 @@ namespace websock.sock
             catch
             {
             }
+            finally
+            {
+                uAudp.Close();
+            }
         }
     }
 }
