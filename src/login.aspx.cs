@@ -30,7 +30,7 @@ public partial class admin_login : System.Web.UI.Page
             return;
 
         }
-        //设置cookies 做验证码判断    
+        //用Session中的验证码做判断
         if (Session["CheckCode"] != null && Session["CheckCode"].ToString().ToLower() == TextBox1.Text.ToLower())
         {
             try
