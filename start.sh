@@ -52,5 +52,7 @@ for _ in $(seq 1 120); do
     [ "$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/login.aspx)" = 200 ] && break
     sleep 1
 done
+# draw one captcha first: Mono's fastcgi server can crash when its first System.Drawing calls run at once
+curl -s -o /dev/null http://127.0.0.1:8080/CheckCode.aspx
 echo "operators:   http://127.0.0.1:8080/login.aspx"
 echo "subscribers: http://127.0.0.1:8080/Default.aspx"
