@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// jobs 8-11: products, bandwidth pools, NAS permits, time control
+// products, bandwidth pools, NAS permits, time control
 public class CatalogTests
 {
     [Fact]

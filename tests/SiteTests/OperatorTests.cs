@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// jobs 2-7 and 19: administrators and subscribers
+// administrators and subscribers
 public class OperatorTests
 {
     [Fact]

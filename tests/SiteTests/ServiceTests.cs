@@ -27,7 +27,7 @@ public static class Orders
     }
 }
 
-// jobs 12-18: service orders, online users and reports
+// service orders, online users and reports
 public class ServiceTests
 {
     static List<Dictionary<string, object>> OrdersOf(string account)

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// jobs 20-23: the subscribers' own pages
+// the subscribers' own pages
 public class SubscriberTests
 {
     static Browser Subscriber(string account, string password)
