@@ -39,9 +39,9 @@ public partial class admin_adslpool : System.Web.UI.Page
         {
             try
             {
-                int txt_disabled_days = Convert.ToInt32(e.CommandArgument);
+                int tid = Convert.ToInt32(e.CommandArgument);
                 brivalin.sql.AdoSql aa = new brivalin.sql.AdoSql();
-                aa.ExecuteSqlWrite("delete from rate where id=" + txt_disabled_days + "");
+                aa.ExecuteSqlWrite("delete from rate where id=" + tid + "");
                 Response.Write("<script>alert('地址池删除成功!  ');window.location.href='adslpool.aspx'</script>");
             }
             catch
