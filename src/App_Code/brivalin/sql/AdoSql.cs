@@ -16,10 +16,10 @@ namespace brivalin.sql
             mycmd.Connection = new SqlConnection(ConfigurationSettings.AppSettings["ConnString"]);
             mycmd.CommandText = SqlString;
             mycmd.CommandType = CommandType.Text;
-            SqlDataAdapter dapter = new SqlDataAdapter(mycmd);
-            DataSet reestr = new DataSet();
-            dapter.Fill(reestr);
-           DataTable result = reestr.Tables[0];
+            SqlDataAdapter adapter = new SqlDataAdapter(mycmd);
+            DataSet dataset = new DataSet();
+            adapter.Fill(dataset);
+           DataTable result = dataset.Tables[0];
             return result;
         }
 
@@ -32,7 +32,7 @@ namespace brivalin.sql
                 mycmd.Connection.Open();
                 try
                 {
-                    int Result=mycmd.ExecuteNonQuery();
+                    mycmd.ExecuteNonQuery();
                 }
                 finally
                 {
@@ -52,10 +52,10 @@ namespace brivalin.sql
             {
                 mycmd.Parameters.AddRange(parameters);
             }
-            SqlDataAdapter dapter = new SqlDataAdapter(mycmd);
-            DataSet reestr = new DataSet();
-            dapter.Fill(reestr);
-            DataTable result = reestr.Tables[0];
+            SqlDataAdapter adapter = new SqlDataAdapter(mycmd);
+            DataSet dataset = new DataSet();
+            adapter.Fill(dataset);
+            DataTable result = dataset.Tables[0];
             return result;
         }
 
@@ -83,7 +83,7 @@ namespace brivalin.sql
 
         private static SqlParameter MakeParam(string name, string value)
         {
-            return new SqlParameter(name, (object)value ?? string.Empty);
+            return new SqlParameter(name, value ?? string.Empty);
         }
 
         //管理员Admin登陆验证
