@@ -29,14 +29,14 @@ public partial class admin_Serviceappend : System.Web.UI.Page
             }
             AdoSql sqlp = new AdoSql();
 
-            DataTable dtp = sqlp.readproductname(DropDownList1.Text.ToString());
+            DataTable dtp = sqlp.readproductname(DropDownList1.Text);
             for (int j = 0; j < dtp.Rows.Count; j++)
             {
                 DropDownList3.Items.Add(dtp.Rows[j]["product_name"].ToString());
 
             }
             AdoSql sqlcv = new AdoSql();
-            DataTable dtcv = sqlcv.readtimejiage(DropDownList3.Text.ToString());
+            DataTable dtcv = sqlcv.readtimejiage(DropDownList3.Text);
             if (dtcv.Rows.Count == 1)
             {
                 TextBox2.Text = dtcv.Rows[0]["product_time"].ToString();
@@ -102,23 +102,23 @@ public partial class admin_Serviceappend : System.Web.UI.Page
             TextBox5.Focus();
             return;
         }
-         DateTime aa =Convert.ToDateTime(TextBox5.Text);
-         DateTime cc = System.DateTime.Now;
-         short dd;
-         if (!short.TryParse(TextBox2.Text, out dd))
+         DateTime begindate =Convert.ToDateTime(TextBox5.Text);
+         DateTime enddate;
+         short days;
+         if (!short.TryParse(TextBox2.Text, out days))
          {
              Response.Write("<script>alert('对不起，请输入正确的天数!  ')</script>");
              TextBox2.Focus();
              return;
          }
-         cc = aa.AddDays(dd);
+         enddate = begindate.AddDays(days);
         AdoSql sql = new AdoSql ();
-        sql.ExecuteSqlWrite("insert user_pppoe (user_name,user_password,user_begindate,user_enddate,Rate,user_Stat,count,Mac,order_manager,order_time) values('" + TextBox1.Text.Replace("'", "''") + "','" + password.Replace("'", "''") + "','" + Convert.ToDateTime(TextBox5.Text) + "','" + cc + "','" + DropDownList1.Text.Replace("'", "''") + "','离线','" + TextBox4.Text + "','" + DropDownList2.SelectedValue.ToString().Replace("'", "''") + "','" + Session["Useradmin"].ToString() + "','" + System.DateTime.Now + "')");
+        sql.ExecuteSqlWrite("insert user_pppoe (user_name,user_password,user_begindate,user_enddate,Rate,user_Stat,count,Mac,order_manager,order_time) values('" + TextBox1.Text.Replace("'", "''") + "','" + password.Replace("'", "''") + "','" + Convert.ToDateTime(TextBox5.Text) + "','" + enddate + "','" + DropDownList1.Text.Replace("'", "''") + "','离线','" + TextBox4.Text + "','" + DropDownList2.SelectedValue.Replace("'", "''") + "','" + Session["Useradmin"].ToString() + "','" + System.DateTime.Now + "')");
         count -= Convert.ToDouble(TextBox4.Text);
         AdoSql sqlg = new AdoSql();
         sqlg.ExecuteSqlWrite("update user_inform set user_count='" + count + "' where user_pppoed='" + TextBox1.Text.Replace("'", "''") + "'");
-        MySocket  g = new MySocket();
-        g.Socksendudp("·40979‖www.dorvoza.net‖·");
+        MySocket sock = new MySocket();
+        sock.Socksendudp("·40979‖www.dorvoza.net‖·");
         Response.Write("<script>alert('更新用户服务订单成功!  ');window.location.href='serviceorder.aspx'</script>");
 
 
@@ -166,7 +166,7 @@ public partial class admin_Serviceappend : System.Web.UI.Page
             return;
         }
         AdoSql sqlp = new AdoSql();
-        DataTable dtp = sqlp.readproductname(DropDownList1.Text.ToString());
+        DataTable dtp = sqlp.readproductname(DropDownList1.Text);
         DropDownList3.Items.Clear();
         for (int j = 0; j < dtp.Rows.Count; j++)
         {
@@ -174,7 +174,7 @@ public partial class admin_Serviceappend : System.Web.UI.Page
 
         }
         AdoSql sqlc = new AdoSql();
-        DataTable dtc = sqlc.readtimejiage(DropDownList3.Text.ToString());
+        DataTable dtc = sqlc.readtimejiage(DropDownList3.Text);
         if (dtc.Rows.Count == 1)
         {
             TextBox2.Text = dtc.Rows[0]["product_time"].ToString();
@@ -186,7 +186,7 @@ public partial class admin_Serviceappend : System.Web.UI.Page
     protected void DropDownList3_SelectedIndexChanged(object sender, EventArgs e)
     {
         AdoSql sqlc = new AdoSql();
-        DataTable dtc = sqlc.readtimejiage(DropDownList3.Text.ToString());
+        DataTable dtc = sqlc.readtimejiage(DropDownList3.Text);
         if (dtc.Rows.Count == 1)
         {
             TextBox2.Text = dtc.Rows[0]["product_time"].ToString();
