@@ -50,7 +50,7 @@ public partial class admin_Adminedit : System.Web.UI.Page
         try
         {
             AdoSql tel = new AdoSql();
-            tel.ExecuteSqlWrite("update admin set user_password='" + TextBox2.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()) + "");
+            tel.ExecuteSqlWrite("update admin set user_password='" + TextBox2.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()));
             Response.Write("<script>alert('超管用户修改成功!  ');window.location.href='Adminmanger.aspx'</script>");
         }
         catch

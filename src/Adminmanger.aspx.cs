@@ -55,7 +55,7 @@ public partial class admin_Adminmanger : System.Web.UI.Page
                 return;
             }
             AdoSql sql = new AdoSql();
-            sql.ExecuteSqlWrite("delete from admin where id=" + tid + "");
+            sql.ExecuteSqlWrite("delete from admin where id=" + tid);
             Response.Write("<script>alert('超管用户删除成功！  ');window.location.href='Adminmanger.aspx'</script>");
     }
 }

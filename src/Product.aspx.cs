@@ -36,7 +36,7 @@ public partial class admin_Product : System.Web.UI.Page
         {
             int tid = Convert.ToInt32(e.CommandArgument);
             AdoSql tsql = new AdoSql();
-            tsql.ExecuteSqlWrite("delete from product where id=" + tid + "");
+            tsql.ExecuteSqlWrite("delete from product where id=" + tid);
             Response.Write("<script>alert('该发布的产品删除成功！  ');window.location.href='Product.aspx'</script>");
 
 

@@ -67,7 +67,7 @@ public partial class admin_Productedit : System.Web.UI.Page
         try
         {
             brivalin.sql.AdoSql aa = new brivalin.sql.AdoSql();
-            aa.ExecuteSqlWrite("update product set product_name='" + TextBox1.Text.Replace("'", "''") + "',product_rate='" + DropDownList1.Text.Replace("'", "''") + "',product_content='" + FreeTextBox1.Text.Replace("'", "''") + "',product_count='" + TextBox4.Text.Replace("'", "''") + "',product_time='" + TextBox2.Text.Replace("'", "''") + "',product_images='" + TextBox5.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()) + "");
+            aa.ExecuteSqlWrite("update product set product_name='" + TextBox1.Text.Replace("'", "''") + "',product_rate='" + DropDownList1.Text.Replace("'", "''") + "',product_content='" + FreeTextBox1.Text.Replace("'", "''") + "',product_count='" + TextBox4.Text.Replace("'", "''") + "',product_time='" + TextBox2.Text.Replace("'", "''") + "',product_images='" + TextBox5.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()));
             Response.Write("<script>alert('更新产品成功！  ');window.location.href='Product.aspx'</script>");
         }
         catch

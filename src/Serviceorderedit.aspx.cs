@@ -73,7 +73,7 @@ public partial class admin_Serviceorderedit : System.Web.UI.Page
             }
             AdoSql tel = new AdoSql();
             
-            tel.ExecuteSqlWrite("update user_pppoe set user_begindate='" + TextBox2.Text.Replace("'", "''") + "',user_enddate='" + TextBox5.Text.Replace("'", "''") + "',Mac='" + DropDownList2.SelectedValue.Replace("'", "''") + "',UserMac='"+TextBox6.Text.Replace("'", "''")+"',Rate='" + DropDownList1.SelectedValue.Replace("'", "''") + "',userother='" + ipaddress.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()) + "");
+            tel.ExecuteSqlWrite("update user_pppoe set user_begindate='" + TextBox2.Text.Replace("'", "''") + "',user_enddate='" + TextBox5.Text.Replace("'", "''") + "',Mac='" + DropDownList2.SelectedValue.Replace("'", "''") + "',UserMac='"+TextBox6.Text.Replace("'", "''")+"',Rate='" + DropDownList1.SelectedValue.Replace("'", "''") + "',userother='" + ipaddress.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()));
             MySocket delsocket = new MySocket();
             delsocket.Socksendudp("·40979‖www.netservice.example‖·");
             Response.Write("<script>alert('更新用户服务订单成功!  ');window.location.href='serviceorder.aspx'</script>");

@@ -38,7 +38,7 @@ public partial class admin_Serviceuserorder : System.Web.UI.Page
             delsocket.Socksendudp("·40978‖" + eid + "‖·");
             
             AdoSql tel = new AdoSql();
-            tel.ExecuteSqlWrite("delete from user_pppoe where id=" + eid + "");
+            tel.ExecuteSqlWrite("delete from user_pppoe where id=" + eid);
             Response.Write("<script>alert('删除用户服务订单成功！  ');window.location.href='serviceorder.aspx'</script>");
 
         }

@@ -103,11 +103,11 @@ public partial class admin_Useredit : System.Web.UI.Page
 
 
                 brivalin.sql.AdoSql dd1 = new brivalin.sql.AdoSql();
-                dd1.ExecuteSqlWrite("update user_inform set user_name='" + TextBox1.Text.ToString ().Replace("'", "''") + "',user_address='" + TextBox2.Text.Replace("'", "''") + "',user_department='" + TextBox3.Text.Replace("'", "''") + "',user_telephone='" + TextBox4.Text.Replace("'", "''") + "',user_age='" + TextBox5.Text.Replace("'", "''") + "',user_sex='" + DropDownList1.SelectedItem.Text.Replace("'", "''") + "',user_password='" + TextBox7.Text.ToLower().Replace("'", "''") + "',user_pppoed='" + TextBox6.Text.ToLower().Replace("'", "''") + "',user_memo='" + TextBox8.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()) + "");
+                dd1.ExecuteSqlWrite("update user_inform set user_name='" + TextBox1.Text.Replace("'", "''") + "',user_address='" + TextBox2.Text.Replace("'", "''") + "',user_department='" + TextBox3.Text.Replace("'", "''") + "',user_telephone='" + TextBox4.Text.Replace("'", "''") + "',user_age='" + TextBox5.Text.Replace("'", "''") + "',user_sex='" + DropDownList1.SelectedItem.Text.Replace("'", "''") + "',user_password='" + TextBox7.Text.ToLower().Replace("'", "''") + "',user_pppoed='" + TextBox6.Text.ToLower().Replace("'", "''") + "',user_memo='" + TextBox8.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()));
                 brivalin.sql.AdoSql dd2 = new brivalin.sql.AdoSql();
                 dd2.ExecuteSqlWrite("update user_pppoe set user_password='" + TextBox7.Text.ToLower ().Replace("'", "''") + "',user_name='" + TextBox6.Text.ToLower ().Replace("'", "''") + "' where user_name='" + oldname.Text.Replace("'", "''") + "'");
                 websock.sock.MySocket sockk = new websock.sock.MySocket();
-                sockk.Socksendudp("·" + 40967 + "‖" + TextBox6.Text + "‖" + "·");
+                sockk.Socksendudp("·40967‖" + TextBox6.Text + "‖·");
                 Response.Write("<script>alert('更新用户数据成功！  ');window.location.href='Usermanager.aspx'</script>");
      
     }

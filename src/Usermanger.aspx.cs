@@ -54,7 +54,7 @@ public partial class admin_Usermanger : System.Web.UI.Page
             brivalin.sql.AdoSql sss1 = new brivalin.sql.AdoSql();
             sss1.ExecuteSqlWrite("delete from user_pppoe where user_name='" + sqlname + "'");
             websock.sock.MySocket sockk = new websock.sock.MySocket();
-            sockk.Socksendudp("·" + 40967 + "‖" + pppoedname + "‖" + "·");
+            sockk.Socksendudp("·40967‖" + pppoedname + "‖·");
             Response.Write("<script>alert('删除用户成功！  ');window.location.href='Usermanager.aspx'</script>");
         }
     }

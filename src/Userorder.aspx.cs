@@ -36,7 +36,7 @@ public partial class admin_Userorder : System.Web.UI.Page
         {
             int tid = Convert.ToInt32(e.CommandArgument);
             AdoSql sql = new AdoSql();
-            sql.ExecuteSqlWrite("delete from user_order where id=" + tid + "");
+            sql.ExecuteSqlWrite("delete from user_order where id=" + tid);
             Response.Write("<script>alert('删除用户订单成功！  ');window.location.href='Userorder.aspx'</script>");
 
 

@@ -41,7 +41,7 @@ public partial class admin_adslpool : System.Web.UI.Page
             {
                 int tid = Convert.ToInt32(e.CommandArgument);
                 brivalin.sql.AdoSql aa = new brivalin.sql.AdoSql();
-                aa.ExecuteSqlWrite("delete from rate where id=" + tid + "");
+                aa.ExecuteSqlWrite("delete from rate where id=" + tid);
                 Response.Write("<script>alert('地址池删除成功!  ');window.location.href='adslpool.aspx'</script>");
             }
             catch

@@ -52,7 +52,7 @@ public partial class admin_adslpooledit : System.Web.UI.Page
         try
         {
             AdoSql sql = new AdoSql();
-            sql.ExecuteSqlWrite("update rate set daikuan='" + TextBox1.Text.Replace("'", "''") + "',pool='" + TextBox2.Text.Replace("'", "''") + "',ratedown='" + TextBox3.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()) + "");
+            sql.ExecuteSqlWrite("update rate set daikuan='" + TextBox1.Text.Replace("'", "''") + "',pool='" + TextBox2.Text.Replace("'", "''") + "',ratedown='" + TextBox3.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()));
             Response.Write("<script>alert('地址池更新成功!  ');window.location.href='adslpool.aspx'</script>");
         }
         catch 

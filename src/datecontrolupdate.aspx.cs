@@ -42,9 +42,9 @@ public partial class admin_datecontrolupdate : System.Web.UI.Page
         try
         {
             brivalin.sql.AdoSql ss = new brivalin.sql.AdoSql();
-            ss.ExecuteSqlWrite("update datecontrol set x1='" + TextBox1.Text.ToString ().Replace("'", "''") + "',x2='" + TextBox2.Text.Replace("'", "''") + "',x3='" + TextBox3.Text.Replace("'", "''") + "',x4='" + TextBox4.Text.Replace("'", "''") + "',x5='" + TextBox5.Text.Replace("'", "''") + "',x6='" + TextBox6.Text.Replace("'", "''") + "',x7='" + TextBox7.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()) + "");
+            ss.ExecuteSqlWrite("update datecontrol set x1='" + TextBox1.Text.Replace("'", "''") + "',x2='" + TextBox2.Text.Replace("'", "''") + "',x3='" + TextBox3.Text.Replace("'", "''") + "',x4='" + TextBox4.Text.Replace("'", "''") + "',x5='" + TextBox5.Text.Replace("'", "''") + "',x6='" + TextBox6.Text.Replace("'", "''") + "',x7='" + TextBox7.Text.Replace("'", "''") + "' where id=" + int.Parse(Request.QueryString["id"].ToString()));
             websock.sock.MySocket sockk = new websock.sock.MySocket();
-            sockk.Socksendudp("·" + 40976 + "‖modify-dorvoza-cxz‖");
+            sockk.Socksendudp("·40976‖modify-dorvoza-cxz‖");
             Response.Write("<script>alert('更新数据成功!  ');window.location.href='datecontrol.aspx'</script>");
         }
         catch

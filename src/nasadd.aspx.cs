@@ -28,12 +28,12 @@ public partial class admin_nasadd : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        if (TextBox1.Text.ToString()=="")
+        if (TextBox1.Text=="")
         {
             TextBox1.Focus();
             return;
         }
-        if (TextBox2.Text.ToString() == "")
+        if (TextBox2.Text == "")
         {
             TextBox2.Focus();
             return;

@@ -43,7 +43,7 @@ public partial class admin_nasmanager : System.Web.UI.Page
             {
                 int eid = Convert.ToInt32(e.CommandArgument);
                 AdoSql meetel = new AdoSql();
-                meetel.ExecuteSqlWrite("delete from nas where id=" + eid + "");
+                meetel.ExecuteSqlWrite("delete from nas where id=" + eid);
                 Response.Write("<script>alert('该NAS地址接入许可删除成功!  ');window.location.href='nasmanager.aspx'</script>");
             }
             catch

@@ -34,7 +34,7 @@ public partial class admin_serviceorder : System.Web.UI.Page
             delsocket.Socksendudp("·40978‖" + eid + "‖·");
 
             AdoSql tel = new AdoSql();
-            tel.ExecuteSqlWrite("delete from user_pppoe where id=" + eid + "");
+            tel.ExecuteSqlWrite("delete from user_pppoe where id=" + eid);
             Response.Write("<script>alert('删除用户服务订单成功！  ');window.location.href='serviceorder.aspx'</script>");
         }
         
@@ -78,7 +78,7 @@ public partial class admin_serviceorder : System.Web.UI.Page
             return;
         }
 
-        Response.Redirect("Serviceuserorder.aspx?pppoename=" + TextBox1.Text.ToLower() + "");
+        Response.Redirect("Serviceuserorder.aspx?pppoename=" + TextBox1.Text.ToLower());
     }
     protected void delbutton_Click(object sender, EventArgs e)
     {
