@@ -36,8 +36,8 @@ public partial class admin_Countlog : System.Web.UI.Page
                  DropDownList1.Items.Add(_dtable.Rows[i]["user_name"].ToString());
              }
              AdoSql _td = new AdoSql();
-             DataTable _tdate = _td.readcountlogdate(txtDate1.SelectedDate, txtDate2.SelectedDate, this.DropDownList1.Text);
-             GridView1.DataSource = _tdate;
+             DataTable _logtable = _td.readcountlogdate(txtDate1.SelectedDate, txtDate2.SelectedDate, this.DropDownList1.Text);
+             GridView1.DataSource = _logtable;
              GridView1.DataBind();
          }
     }
@@ -59,15 +59,15 @@ public partial class admin_Countlog : System.Web.UI.Page
     {
         GridView1.PageIndex = e.NewPageIndex;
         AdoSql _dorvoza = new AdoSql();
-        DataTable _tdate = _dorvoza.readcountlogdate(txtDate1.SelectedDate, txtDate2.SelectedDate, this.DropDownList1.Text);
-        GridView1.DataSource = _tdate;
+        DataTable _logtable = _dorvoza.readcountlogdate(txtDate1.SelectedDate, txtDate2.SelectedDate, this.DropDownList1.Text);
+        GridView1.DataSource = _logtable;
         GridView1.DataBind();
     }
     protected void Button3_Click(object sender, EventArgs e)
     {
         AdoSql _dorvoza = new AdoSql();
-        DataTable _tdate = _dorvoza.readcountlogdate(txtDate1.SelectedDate, txtDate2.SelectedDate,this.DropDownList1.Text);
-        GridView1.DataSource = _tdate;
+        DataTable _logtable = _dorvoza.readcountlogdate(txtDate1.SelectedDate, txtDate2.SelectedDate,this.DropDownList1.Text);
+        GridView1.DataSource = _logtable;
         GridView1.DataBind();
     }
 }

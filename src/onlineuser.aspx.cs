@@ -42,17 +42,17 @@ public partial class admin_onlineuser : System.Web.UI.Page
     }
     protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
     {
-        string cz = Convert.ToString(e.CommandArgument);
+        string username = Convert.ToString(e.CommandArgument);
         if (e.CommandName == "delonline")
         {
             MySocket theMysock = new MySocket();
-            theMysock.Socksendudp("·40967‖" + cz + "‖·");
+            theMysock.Socksendudp("·40967‖" + username + "‖·");
             Response.Write("<script>alert('远程离线命令发出！  ');window.location.href='onlineuser.aspx'</script>");
         }
         else if (e.CommandName == "guanggao")
         {
             MySocket theMysock = new MySocket();
-            theMysock.Socksendudp("·40980‖" + cz + "‖·");
+            theMysock.Socksendudp("·40980‖" + username + "‖·");
             Response.Write("<script>alert('单个公告命令发出！  ');window.location.href='onlineuser.aspx'</script>");
         }
     }
