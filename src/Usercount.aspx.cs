@@ -45,7 +45,6 @@ public partial class admin_Usercount : System.Web.UI.Page
         double count;
         if (dt.Rows.Count == 1)
         {
-            string upppoe = dt.Rows[0]["user_pppoed"].ToString();
             if (dt.Rows[0]["user_count"].ToString() == "")
             {
                 count = 0;
