@@ -103,7 +103,6 @@ public partial class admin_Serviceappend : System.Web.UI.Page
             return;
         }
          DateTime begindate =Convert.ToDateTime(TextBox5.Text);
-         DateTime enddate;
          short days;
          if (!short.TryParse(TextBox2.Text, out days))
          {
@@ -111,9 +110,9 @@ public partial class admin_Serviceappend : System.Web.UI.Page
              TextBox2.Focus();
              return;
          }
-         enddate = begindate.AddDays(days);
+         DateTime enddate = begindate.AddDays(days);
         AdoSql sql = new AdoSql ();
-        sql.ExecuteSqlWrite("insert user_pppoe (user_name,user_password,user_begindate,user_enddate,Rate,user_Stat,count,Mac,order_manager,order_time) values('" + TextBox1.Text.Replace("'", "''") + "','" + password.Replace("'", "''") + "','" + Convert.ToDateTime(TextBox5.Text) + "','" + enddate + "','" + DropDownList1.Text.Replace("'", "''") + "','离线','" + TextBox4.Text + "','" + DropDownList2.SelectedValue.Replace("'", "''") + "','" + Session["Useradmin"].ToString() + "','" + System.DateTime.Now + "')");
+        sql.ExecuteSqlWrite("insert user_pppoe (user_name,user_password,user_begindate,user_enddate,Rate,user_Stat,count,Mac,order_manager,order_time) values('" + TextBox1.Text.Replace("'", "''") + "','" + password.Replace("'", "''") + "','" + begindate + "','" + enddate + "','" + DropDownList1.Text.Replace("'", "''") + "','离线','" + TextBox4.Text + "','" + DropDownList2.SelectedValue.Replace("'", "''") + "','" + Session["Useradmin"].ToString() + "','" + System.DateTime.Now + "')");
         count -= Convert.ToDouble(TextBox4.Text);
         AdoSql sqlg = new AdoSql();
         sqlg.ExecuteSqlWrite("update user_inform set user_count='" + count + "' where user_pppoed='" + TextBox1.Text.Replace("'", "''") + "'");
